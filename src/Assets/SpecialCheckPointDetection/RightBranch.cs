@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class RightBranch : MonoBehaviour
+{
+    private Rigidbody2D rb;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        rb = GetComponent<Rigidbody2D>();   
+    }
+
+    private void OnCollisionEnter2D(Collision2D other)
+    {
+        if(other.gameObject.name.Equals("Player"))
+        {
+            RightBranchesManager.Instance.StartCoroutine("SpawnRightBranches", new Vector2(transform.position.x, transform.position.y + 0f));
+            Invoke(nameof(DropRightBranch), .5f);
+            Destroy(gameObject, .75f);
+        }
+    }
+
+    private void DropRightBranch()
+    {
+        rb.isKinematic = false;
+    }
+}

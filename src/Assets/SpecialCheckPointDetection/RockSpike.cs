@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class RockSpike : MonoBehaviour
+{
+    public bool isUp = true;
+
+    [SerializeField]
+    private float upBorder;
+    [SerializeField]
+    private float downBorder;
+
+    public float speedUp;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(transform.position.y >= upBorder)
+        {
+            isUp = false;
+        }
+
+        if(transform.position.y <= downBorder)
+        {
+            isUp = true;
+        }
+
+        if(isUp)
+        {
+            transform.position = new Vector2(transform.position.x, transform.position.y + speedUp * Time.deltaTime);
+        }else
+        {
+            transform.position = new Vector2(transform.position.x, transform.position.y - speedUp * Time.deltaTime);
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using UnityEngine;
+
+public class RollingSlug : MonoBehaviour
+{
+    private Animator animator;
+
+    public float moveSpeed;
+    public GameObject[] corners;
+    private int nextCorner;
+    private float distanceToCorner;
+
+    public bool isKilled;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        animator = GetComponent<Animator>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(corners.Length == 0)
+        {
+            corners = new GameObject[4];
+            corners[0] = GameObject.Find("TopLeftEdge");
+            corners[1] = GameObject.Find("BottomLeftEdge");
+            corners[2] = GameObject.Find("BottomRightEdge");
+            corners[3] = GameObject.Find("TopRightEdge");
+
+        }
+        Move();
+
+        animator.SetBool("isKilled", isKilled);
+    }
+
+    private void Move()
+    {
+        distanceToCorner = Vector2.Distance(transform.position, corners[nextCorner].transform.position);
+
+        transform.position = Vector2.MoveTowards(transform.position, corners[nextCorner].transform.position, moveSpeed * Time.deltaTime);
+        if(distanceToCorner < 1.4f)
+        {
+            ChangeDirection();
+        }
+    }
+
+    private void ChangeDirection()
+    {
+        Vector3 newScale = transform.eulerAngles;
+        newScale.z += corners[nextCorner].transform.eulerAngles.z;
+        transform.eulerAngles = newScale;
+
+        Vector3 store = corners[nextCorner].transform.position;
+        switch (nextCorner)
+        {
+            case 0:
+                store.y -= .97f;
+                break;
+            case 1:
+                store.x += .97f;
+                break;
+            case 2:
+                store.y += .97f;
+                break;
+            case 3:
+                store.x -= .97f;
+                break;
+        }
+
+        transform.position = store;
+        ChooseNextCorner();
+    }
+
+    private void ChooseNextCorner()
+    {
+        nextCorner++;
+        if(nextCorner == corners.Length)
+        {
+            nextCorner = 0;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class FirstGSManager : MonoBehaviour
+{
+    public static FirstGSManager Instance;
+
+    [SerializeField]
+    private GameObject grassshopperPrefab;
+
+    private void Awake()
+    {
+        if (Instance == null)
+        {
+            Instance = this;
+        }
+        else
+        {
+            if (Instance != this)
+            {
+                Destroy(gameObject);
+            }
+        }
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        Instantiate(grassshopperPrefab, new Vector2(-1500f, -3000f), grassshopperPrefab.transform.rotation);
+        Instantiate(grassshopperPrefab, new Vector2(-1500f, -3500f), grassshopperPrefab.transform.rotation);
+        Instantiate(grassshopperPrefab, new Vector2(-1500f, -4000f), grassshopperPrefab.transform.rotation);
+    }
+
+    private IEnumerator SpawnGrass(Vector2 spawnPosition)
+    {
+        // Delay
+        yield return new WaitForSeconds(8f);
+        Instantiate(grassshopperPrefab, spawnPosition, grassshopperPrefab.transform.rotation);
+    }
+}
