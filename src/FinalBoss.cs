@@ -84,8 +84,9 @@ public class FinalBoss : MonoBehaviour
                 isHit = false;
                 countDie++;
             }
-            if (isKilled == false && countDie != 0)
+            if (isKilled == false && countDie == 1)
             {
+                countDie++;
                 BossDie();
                 BossTheme.StopTheme();
             }

@@ -1,6 +1,8 @@
 // Stand-in for Unity's engine: GameObject.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -31,6 +33,9 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component, new()
         {
             T component = new T();
+            // Unity's serializer gives a component's serialized arrays as empty, never null.
+            foreach (FieldInfo field in Serialized(typeof(T)).Where(f => f.FieldType.IsArray && f.GetValue(component) == null))
+                field.SetValue(component, Array.CreateInstance(field.FieldType.GetElementType(), 0));
             Attach(component);
             Engine.Wake(this);
             return component;

@@ -56,10 +56,14 @@ namespace UnityEngine
         // Copies what Unity serializes (public and [SerializeField] fields); references into the copied hierarchy go to the copies.
         static void CopyFields(Object from, Object to, Dictionary<Object, Object> twins)
         {
-            for (Type type = from.GetType(); type != typeof(Object); type = type.BaseType)
+            foreach (FieldInfo field in Serialized(from.GetType())) field.SetValue(to, Twin(field.GetValue(from), twins));
+        }
+
+        internal static IEnumerable<FieldInfo> Serialized(Type type)
+        {
+            for (; type != typeof(Object); type = type.BaseType)
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsInitOnly)
-                        field.SetValue(to, Twin(field.GetValue(from), twins));
+                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsInitOnly) yield return field;
         }
 
         static object Twin(object value, Dictionary<Object, Object> twins)

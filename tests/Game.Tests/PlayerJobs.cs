@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,6 +7,8 @@ using static Host;
 // Jobs 1 to 6 of JOBS.md: what the player does.
 public class PlayerJobs
 {
+    public PlayerJobs() => Engine.Reset();
+
     [Fact]
     public void Run()
     {
@@ -106,5 +109,54 @@ public class PlayerJobs
         Play(0.04f);
         Assert.False(player.gameObject.activeSelf);
         Assert.True(GameObject.Find("GameOver").activeSelf);
+    }
+
+    [Fact]
+    public void CheckPoints()
+    {
+        PlayerMovement player = Player();
+        CheckPoint first = Flag("CheckPoint", 3), special = Flag("SpecialCheckPoint", 6);
+        Add<FrogBossManager>(new GameObject("FrogBossManager"), "frogbossPrefab", Enemy<FrogBoss>("BossFrog", 0, 0, prefab: true).gameObject);
+        Engine.Press(KeyCode.RightArrow);
+        Assert.True(Until(() => first.isPass));
+        Assert.Equal(3, player.respawnPoint.x);
+        Assert.True(Until(() => special.isPass));
+        Engine.Release(KeyCode.RightArrow);
+        Assert.Equal(6, player.respawnPoint.x);
+        Play(2.9f);
+        Assert.Equal(0, CountAt("BossFrog", 6, 1));
+        Assert.True(Until(() => CountAt("BossFrog", 6, 1) == 1, 0.2f));
+    }
+
+    [Fact]
+    public void Stomp()
+    {
+        PlayerMovement player = Player(0, 3);
+        FrogMovement prefab = Enemy<FrogMovement>("Enemy", 0, 0, prefab: true);
+        Add<FrogManager>(new GameObject("FrogManager"), "frogPrefab", prefab.gameObject);
+        FrogMovement frog = Object.Instantiate(prefab, new Vector2(0, 0.5f), default);
+        Assert.True(Until(() => frog.isDie));
+        Assert.Equal("Hit_03", Sound.lastClip.name);
+        Assert.Equal(8, player.GetComponent<Rigidbody2D>().velocity.y, 0.3);
+        Assert.Equal(3, player.lives);
+        Play(0.4f);
+        Assert.True(frog == null);
+        Play(7.5f);
+        Assert.True(Until(() => CountAt("Enemy", 0, 0.5f) == 1, 0.2f));
+    }
+
+    [Fact]
+    public void StompedUpdateBeeComesBackWithItsSpeedAndBorders()
+    {
+        Player(0, 4);
+        UpdateBee prefab = Enemy<UpdateBee>("UpdateBees", 0, 0, prefab: true);
+        Add<UpdateBeesManager>(new GameObject("UpdateBeesManager"), "beePrefabs", prefab);
+        UpdateBee bee = Object.Instantiate(prefab, new Vector2(0, 1.5f), default);
+        (bee.speedUp, bee.upBorder, bee.downBorder) = (1, 2, 1);
+        Assert.True(Until(() => bee.isKilled));
+        Play(3.1f);
+        UpdateBee next = GameObject.FindGameObjectsWithTag("UpdateBees").Last().GetComponent<UpdateBee>();
+        Assert.True(next != bee);
+        Assert.Equal((1f, 2f, 1f), (next.speedUp, next.upBorder, next.downBorder));
     }
 }
