@@ -38,7 +38,7 @@ namespace UnityEngine
             get
             {
                 for (Transform t = transform; t != null; t = t.parent)
-                    if (t.GetComponent<Rigidbody2D>() != null) return t.GetComponent<Rigidbody2D>();
+                    if (t.GetComponent<Rigidbody2D>() is Rigidbody2D found) return found;
                 return null;
             }
         }
