@@ -57,6 +57,7 @@ movement.knockBack = 3;
 movement.knockBackLength = 1;
 GameObject feet = Make("Feet", 0, -0.23f, "Untagged", 0.06f, 0.03f, true);
 feet.transform.SetParent(player.transform);
+feet.transform.localScale = new Vector3(1, 1, 1);
 feet.AddComponent<Stomping>().bounce = 8;
 
 GameObject view = Make("Main Camera", 0, 0.51f, "MainCamera");

@@ -35,11 +35,12 @@ namespace UnityEngine
 
         public void SetParent(Transform parent)
         {
-            Vector3 world = position;
+            Vector3 world = position, scale = lossyScale;
             up?.children.Remove(this);
             up = parent;
             up?.children.Add(this);
             position = world;
+            localScale = up == null ? scale : Unscale(scale, up.lossyScale);
         }
 
         public Transform GetChild(int index) => children[index];
@@ -55,8 +56,10 @@ namespace UnityEngine
         Vector3 InverseTransformPoint(Vector3 point)
         {
             Vector3 turned = rotation.Undo((up == null ? point : up.InverseTransformPoint(point)) - localPosition);
-            return new Vector3(Unscale(turned.x, localScale.x), Unscale(turned.y, localScale.y), Unscale(turned.z, localScale.z));
+            return Unscale(turned, localScale);
         }
+
+        static Vector3 Unscale(Vector3 value, Vector3 scale) => new Vector3(Unscale(value.x, scale.x), Unscale(value.y, scale.y), Unscale(value.z, scale.z));
 
         static float Unscale(float value, float scale) => scale == 0 ? 0 : value / scale;
 

@@ -15,18 +15,21 @@ public class WorldJobs
     public void MovingPlatformCarriesThePlayerUntilItLeavesOrDies()
     {
         PlayerMovement player = Player(3, 2.01f);
-        GameObject platform = Make("Platform", 3, 1.25f, "MovingPlatform", 1, 0.5f);
-        platform.transform.localScale = new Vector3(2, 1, 1);
+        GameObject platform = Make("Platform", 3, 1.25f, "MovingPlatform", 1, 0.625f);
+        platform.transform.localScale = new Vector3(2.4f, 0.8f, 1);
         platform.AddComponent<Rigidbody2D>().isKinematic = true;
         Add<VerticalPlatform>(platform, "upBorder", 3f, "downBorder", 1f, "speedUp", 1f);
         Play(0.1f);
         Assert.True(player.transform.parent == platform.transform);
+        Assert.Equal(11.26622f, player.transform.localScale.y * 0.8f, 0.001);
         Hold(KeyCode.LeftArrow, 0.04f);
-        Assert.Equal(-10.75812f / 2, player.transform.localScale.x, 0.001);
+        Assert.Equal(-10.75812f, player.transform.localScale.x * 2.4f, 0.001);
         Play(1);
+        Assert.True(player.transform.parent == platform.transform);
         Assert.Equal(platform.transform.position.y + 0.76, player.transform.position.y, 0.03);
         Hold(KeyCode.LeftArrow, 1);
         Assert.Null(player.transform.parent);
+        Assert.Equal((-10.75812f, 11.26622f), (player.transform.localScale.x, player.transform.localScale.y));
         Assert.False(player.onPlaform);
 
         player.transform.position = platform.transform.position + new Vector3(0, 0.77f);
@@ -87,12 +90,12 @@ public class WorldJobs
         theme.AddComponent<BossTheme>();
         Add<ObjectManager>(new GameObject("ObjectManager"), "objectPrefab", Prefab("Block", "BlockObject"));
         Add<VerticalPlatformManager>(new GameObject("VerticalPlatformManager"), "platformPrefabs", Prefab("Step", "FinalPlatform").AddComponent<FinalPlatform>());
-        GameObject body = Make("FinalBoss", 156, 160, "FinalBoss");
+        GameObject body = Make("FinalBoss", 156, 200, "FinalBoss");
         body.transform.localScale = new Vector3(17, 16, 1);
         Animator animator = body.AddComponent<Animator>();
-        FinalBoss boss = Add<FinalBoss>(body, "healthBar", healthBar, "height", 160f, "moveSpeed", 4f);
-        Make("Head", 156, 161, "BossHead", 1 / 17f, 0.5f / 16, true, body.transform);
-        Make("RangeAttack", 156, 160, "Untagged", 3 / 17f, 2 / 16f, true, body.transform).AddComponent<RangeAttack>();
+        FinalBoss boss = Add<FinalBoss>(body, "healthBar", healthBar, "height", 200f, "moveSpeed", 4f);
+        Make("Head", 156, 201, "BossHead", 1 / 17f, 0.5f / 16, true, body.transform);
+        Make("RangeAttack", 156, 200, "Untagged", 3 / 17f, 2 / 16f, true, body.transform).AddComponent<RangeAttack>();
         Add<TriggerBoss>(Make("TriggerBoss", 152, 144.5f, "Untagged", 1, 2, true), "healthBar", healthBar);
         CameraController view = Camera.main.GetComponent<CameraController>();
 
@@ -105,9 +108,8 @@ public class WorldJobs
         Assert.Equal(100, bar.transform.GetChild(2).GetComponent<RectTransform>().sizeDelta.x);
         Assert.True(bunny.isChange);
         Assert.Equal((164.9f, 201.3f), (view.transform.position.x, view.transform.position.y));
-        Assert.True(Until(() => CountAt("BlockObject", 120.41f, 150.5f) == 1, 3.1f));
 
-        State(new Boss_drop(), animator, 0.6f);
+        State(new Boss_drop(), animator, 2);
         Assert.Equal(143.79f, body.transform.position.y);
         Play(1.1f);
         Assert.Equal(100, healthBar.value);

@@ -33,7 +33,7 @@ public class ObjectManager : MonoBehaviour
 
     IEnumerator SpawnObject(Vector2 spawnPosition)
     {
-        yield return new WaitForSeconds(3f);
+        yield return new WaitForSeconds(1f);
         Instantiate(objectPrefab, spawnPosition, objectPrefab.transform.rotation);
     }
 }
