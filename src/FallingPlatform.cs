@@ -3,6 +3,7 @@ using UnityEngine;
 public class FallingPlatform : MonoBehaviour
 {
     private Rigidbody2D rb;
+    private int count;
     // Start is called before the first frame update
     void Start()
     {
@@ -11,8 +12,9 @@ public class FallingPlatform : MonoBehaviour
 
     void OnCollisionEnter2D(Collision2D other)
     {
-        if (other.gameObject.name.Equals("Player"))
+        if (other.gameObject.name.Equals("Player") && count == 0)
         {
+            count++;
             PlatformManager.Instance.StartCoroutine("SpawnPlatform", new Vector2(transform.position.x,transform.position.y));
             
             Invoke("DropPlatform", 0.2f);

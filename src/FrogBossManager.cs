@@ -9,7 +9,6 @@ public class FrogBossManager : MonoBehaviour
     [SerializeField]
     private GameObject frogbossPrefab;
 
-    [SerializeField]
     private void Awake()
     {
         if (Instance == null)

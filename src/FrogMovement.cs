@@ -39,16 +39,16 @@ public class FrogMovement : MonoBehaviour
             {
                 transform.Translate(Vector2.left * speed * Time.deltaTime);
             }
-            if (!Physics2D.Raycast(groundDetection.position, Vector2.down, distance).collider)
+            if (coli.IsTouchingLayers(groundLayer) && !Physics2D.Raycast(groundDetection.position, Vector2.down, distance).collider)
             {            
                 if (movingLeft == true)
                 {
-                    transform.eulerAngles = new Vector3(0, 0, 0);
+                    transform.eulerAngles = new Vector3(0, -180, 0);
                     movingLeft = false;
                 }
                 else
                 {
-                    transform.eulerAngles = new Vector3(0, -180, 0);
+                    transform.eulerAngles = new Vector3(0, 0, 0);
                     movingLeft = true;
                 }
                 

@@ -154,7 +154,7 @@ public class PlayerMovement : MonoBehaviour
 
     private void FixedUpdate()
     {
-        if (knockBackCount == 0)
+        if (knockBackCount <= 0)
         {
             rg.velocity = new Vector2(horizontalMove * Time.fixedDeltaTime, rg.velocity.y);
         }
@@ -169,7 +169,7 @@ public class PlayerMovement : MonoBehaviour
             {
                 rg.velocity = new Vector2(knockBack * 2, knockBack);
             }
-            knockBackCount = 0;
+            knockBackCount -= Time.fixedDeltaTime;
         }
 
         if (jumpTimer > Time.time && onGround)

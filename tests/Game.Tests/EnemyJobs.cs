@@ -16,7 +16,7 @@ public class EnemyJobs
         T hopper = Enemy<T>("Enemy", 0.5f, 0.5f);
         Set(hopper, "speed", 3f);
         Set(hopper, "jumpHigh", 4f);
-        Set(hopper, "distance", 2f);
+        Set(hopper, "distance", 0.5f); // shorter than the hop: in the air the ray finds no ground
         Set(hopper, "groundLayer", (LayerMask)(1 << Ground));
         Play(0.1f);
         hopper.gameObject.SendMessage(animationEvent);
@@ -183,11 +183,14 @@ public class EnemyJobs
         Assert.Equal(player.transform.position.x - 2, pit.transform.position.x, 0.1);
     }
 
-    // A trap with its range as a child: the player is put in, out and in again, and the trap keeps its cool-down.
+    // A trap with its range as a child, beside another of its name: the player is put in, out and in again, and the trap keeps its cool-down.
     static void Springs<TTrap, TRange>(string shut, float coolDown) where TTrap : MonoBehaviour, new() where TRange : MonoBehaviour, new()
     {
         Engine.Reset();
         PlayerMovement player = Player();
+        GameObject twin = Make(typeof(TTrap).Name, 20, 0.5f); // another trap of the same name
+        twin.AddComponent<Animator>();
+        twin.AddComponent<TTrap>();
         GameObject trap = Make(typeof(TTrap).Name, 5, 0.5f);
         trap.AddComponent<Animator>();
         TTrap script = trap.AddComponent<TTrap>();

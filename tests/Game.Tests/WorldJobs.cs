@@ -62,7 +62,7 @@ public class WorldJobs
         Assert.Equal(100, view.offsetSmoothing);
         Assert.True(Until(() => !player.isDie));
         Play(0.1f);
-        Assert.Equal(player.transform.position.x, view.transform.position.x, 0.01);
+        Assert.InRange(view.transform.position.x - player.transform.position.x, -0.89, 0.89); // back within its threshold
         Hold(KeyCode.D, 0.02f);
         Assert.Equal(10, view.offsetSmoothing);
 

@@ -5,7 +5,7 @@ public class AttackRange : MonoBehaviour
     private Piranha piranha;
     void Start()
     {
-        piranha = GameObject.Find(transform.parent.name).GetComponent<Piranha>();
+        piranha = transform.parent.GetComponent<Piranha>();
     }
 
     private void OnTriggerEnter2D(Collider2D other) 

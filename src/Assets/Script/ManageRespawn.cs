@@ -15,5 +15,6 @@ public class ManageRespawn : MonoBehaviour
         player.transform.position = player.respawnPoint;
         player.isDie = false;
         player.countLive = 0;
+        player.knockBackCount = 0;
     }
 }

@@ -8,7 +8,7 @@ public class TrapActive : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        bearTrap = GameObject.Find(transform.parent.name).GetComponent<BearTrap>();
+        bearTrap = transform.parent.GetComponent<BearTrap>();
     }
 
     private void OnTriggerEnter2D(Collider2D other)

@@ -19,7 +19,10 @@ public class TriggerBoss : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        playerMovement.following = true;
+        if(other.gameObject.tag == "Player")
+        {
+            playerMovement.following = true;
+        }
         if(other.gameObject.tag == "Player" && count == 0)
         {
             BossTheme.PlayTheme();

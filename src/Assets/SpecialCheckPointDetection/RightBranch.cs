@@ -3,6 +3,7 @@ using UnityEngine;
 public class RightBranch : MonoBehaviour
 {
     private Rigidbody2D rb;
+    private int count;
 
     // Start is called before the first frame update
     void Start()
@@ -12,8 +13,9 @@ public class RightBranch : MonoBehaviour
 
     private void OnCollisionEnter2D(Collision2D other)
     {
-        if(other.gameObject.name.Equals("Player"))
+        if(other.gameObject.name.Equals("Player") && count == 0)
         {
+            count++;
             RightBranchesManager.Instance.StartCoroutine("SpawnRightBranches", new Vector2(transform.position.x, transform.position.y + 0f));
             Invoke(nameof(DropRightBranch), .5f);
             Destroy(gameObject, .75f);

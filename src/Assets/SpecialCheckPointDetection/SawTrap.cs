@@ -18,11 +18,11 @@ public class SawTrap : MonoBehaviour
         {
             if(movingLeft == true)
             {
-                transform.eulerAngles = new Vector3(0, 0, 0);
+                transform.eulerAngles = new Vector3(0, -180 ,0);
                 movingLeft = false;
             }else
             {
-                transform.eulerAngles = new Vector3(0, -180 ,0);
+                transform.eulerAngles = new Vector3(0, 0, 0);
                 movingLeft = true;
             }
 
