@@ -40,7 +40,7 @@ public class FrogBoss : MonoBehaviour
             {
                 transform.Translate(Vector2.left * speed * Time.deltaTime);
             }
-            if (coli.IsTouchingLayers(groundLayer) && !Physics2D.Raycast(groundDetection.position, Vector2.down, distance).collider)
+            if (!Physics2D.Raycast(groundDetection.position, Vector2.down, distance).collider)
             {
                 if (movingLeft == true)
                 {

@@ -39,7 +39,7 @@ public class GrasshopperMovement : MonoBehaviour
             {
                 transform.Translate(Vector2.left * speed * Time.deltaTime);
             }
-            if (coli.IsTouchingLayers(groundLayer) && !Physics2D.Raycast(groundDetection.position, Vector2.down, distance).collider)
+            if (!Physics2D.Raycast(groundDetection.position, Vector2.down, distance).collider)
             {            
                 if (movingLeft == true)
                 {

@@ -9,26 +9,29 @@ public class EnemyJobs
 {
     public EnemyJobs() => Engine.Reset();
 
+    // One hop lands short of the edge; the next would carry it off, so it turns in the air and lands back on the floor.
     static void Hops<T>(string animationEvent) where T : MonoBehaviour, new()
     {
         Engine.Reset();
         Floor(-2, 2);
-        T hopper = Enemy<T>("Enemy", 0.5f, 0.5f);
+        T hopper = Enemy<T>("Enemy", 1.5f, 0.5f);
         Set(hopper, "speed", 3f);
         Set(hopper, "jumpHigh", 4f);
-        Set(hopper, "distance", 0.5f); // shorter than the hop: in the air the ray finds no ground
+        Set(hopper, "distance", 2f); // reaches the floor through the whole hop
         Set(hopper, "groundLayer", (LayerMask)(1 << Ground));
         Play(0.1f);
         hopper.gameObject.SendMessage(animationEvent);
         Assert.Equal(4, hopper.GetComponent<Rigidbody2D>().velocity.y);
         Assert.True(hopper.GetComponent<Animator>().GetBool("isJump"));
         Play(1);
-        Assert.Equal(180, Math.Abs(hopper.transform.eulerAngles.y));
-        float turnedAt = hopper.transform.position.x;
-        Assert.True(turnedAt < 0);
+        float landedAt = hopper.transform.position.x;
+        Assert.InRange(landedAt, -1.4, 0);
+        Assert.Equal(0, hopper.transform.eulerAngles.y);
         hopper.gameObject.SendMessage(animationEvent);
         Play(1);
-        Assert.True(hopper.transform.position.x > turnedAt + 1);
+        Assert.Equal(180, Math.Abs(hopper.transform.eulerAngles.y));
+        Assert.True(hopper.transform.position.x > landedAt);
+        Assert.Equal(0.5, hopper.transform.position.y, 0.01);
     }
 
     [Fact]
