@@ -5,7 +5,7 @@ public class BeeMovement : MonoBehaviour
     [SerializeField] private float upBorder;
     [SerializeField] private float downBorder;
     private Rigidbody2D rb;
-    private PlayerMovement playerrb;
+    private PlayerMovement player;
     public bool isUp = true;
     public float speedUp;
     public Transform upSide, downSide;
@@ -46,12 +46,12 @@ public class BeeMovement : MonoBehaviour
 
         if(GameObject.FindGameObjectWithTag("Player") != null)
         {
-            playerrb = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerMovement>(); 
-            if(playerrb.transform.position.x > transform.position.x)
+            player = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerMovement>(); 
+            if(player.transform.position.x > transform.position.x)
             {
                 this.transform.localScale = new Vector2(-8,8);
             }
-            else if(playerrb.transform.position.x < transform.position.x)
+            else if(player.transform.position.x < transform.position.x)
             {
                 this.transform.localScale = new Vector2(8,8);
             }

@@ -2,16 +2,16 @@ using UnityEngine;
 
 public class Boss_move : StateMachineBehaviour
 {
-    private PlayerMovement playerPosition;
+    private PlayerMovement player;
     private FinalBoss finalBoss;
     override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        playerPosition = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerMovement>();
+        player = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerMovement>();
         finalBoss = GameObject.FindGameObjectWithTag("FinalBoss").GetComponent<FinalBoss>();
     }
      override public void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        Vector2 target = new Vector2(playerPosition.transform.position.x, animator.transform.position.y);
+        Vector2 target = new Vector2(player.transform.position.x, animator.transform.position.y);
         animator.transform.position = Vector2.MoveTowards(animator.transform.position, target, finalBoss.moveSpeed * Time.deltaTime);
         if(finalBoss.attack)
         {

@@ -10,8 +10,8 @@ public class SoundEffect : MonoBehaviour
     void Start()
     {
         //load âm thanh lên
-        jumpSound = Resources.Load<AudioClip>("Collect_Point_00");
-        getPoint = Resources.Load<AudioClip>("Jump_03");
+        getPoint = Resources.Load<AudioClip>("Collect_Point_00");
+        jumpSound = Resources.Load<AudioClip>("Jump_03");
         openDoor = Resources.Load<AudioClip>("Open_01");
         hitEnemy = Resources.Load<AudioClip>("Hit_03");
 
@@ -29,10 +29,10 @@ public class SoundEffect : MonoBehaviour
         switch (clip)
         {
             case "Collect_Point_00":
-                audioSource.PlayOneShot(jumpSound);
+                audioSource.PlayOneShot(getPoint);
                 break;
             case "Jump_03":
-                audioSource.PlayOneShot(getPoint);
+                audioSource.PlayOneShot(jumpSound);
                 break;
             case "Open_01":
                 audioSource.PlayOneShot(openDoor);

@@ -8,7 +8,7 @@ public class UpdateBee : MonoBehaviour
     public float downBorder;
     public float speedUp;
     Rigidbody2D rb;
-    PlayerMovement playerrb;
+    PlayerMovement player;
     public bool isKilled;
     Animator animator;
 
@@ -48,13 +48,13 @@ public class UpdateBee : MonoBehaviour
 
         if (GameObject.FindGameObjectWithTag("Player") != null)
         {
-            playerrb = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerMovement>();
+            player = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerMovement>();
 
-            if (playerrb.transform.position.x > transform.position.x)
+            if (player.transform.position.x > transform.position.x)
             {
                 transform.localScale = new Vector2(-8f, 8f);
             }
-            else if (playerrb.transform.position.x < transform.position.x)
+            else if (player.transform.position.x < transform.position.x)
             {
                 transform.localScale = new Vector2(8f, 8f);
             }

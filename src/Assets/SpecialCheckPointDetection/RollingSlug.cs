@@ -47,28 +47,28 @@ public class RollingSlug : MonoBehaviour
 
     private void ChangeDirection()
     {
-        Vector3 newScale = transform.eulerAngles;
-        newScale.z += corners[nextCorner].transform.eulerAngles.z;
-        transform.eulerAngles = newScale;
+        Vector3 newAngles = transform.eulerAngles;
+        newAngles.z += corners[nextCorner].transform.eulerAngles.z;
+        transform.eulerAngles = newAngles;
 
-        Vector3 store = corners[nextCorner].transform.position;
+        Vector3 newPosition = corners[nextCorner].transform.position;
         switch (nextCorner)
         {
             case 0:
-                store.y -= .97f;
+                newPosition.y -= .97f;
                 break;
             case 1:
-                store.x += .97f;
+                newPosition.x += .97f;
                 break;
             case 2:
-                store.y += .97f;
+                newPosition.y += .97f;
                 break;
             case 3:
-                store.x -= .97f;
+                newPosition.x -= .97f;
                 break;
         }
 
-        transform.position = store;
+        transform.position = newPosition;
         ChooseNextCorner();
     }
 
