@@ -460,9 +460,6 @@ public class PlayerMovement : MonoBehaviour
 
         if(other.gameObject.tag.Equals("OpossumBoss"))
         {
-            
-            OpossumBoss count = other.gameObject.GetComponent<OpossumBoss>();
-
             isDie = true;
             if (countLive == 0)
             {

@@ -36,15 +36,14 @@ public class UpdateBeesManager : MonoBehaviour
     IEnumerator SpawnUpBees(Vector2 spawnPosition)
     {
         yield return new WaitForSeconds(3f);
-        upBee = Instantiate(beePrefabs, spawnPosition, beePrefabs.transform.rotation).GetComponent<UpdateBee>();
+        upBee = Instantiate(beePrefabs, spawnPosition, beePrefabs.transform.rotation);
 
         setNewBee(upBee);
     }
 
     public void setParameters(float speed, float up, float down)
     {
-        float[] strBee = new float[] { up, down, speed};
-        statsBee.Add(strBee);
+        statsBee.Add(new float[] { up, down, speed });
     }
 
     private void setNewBee(UpdateBee bee)

@@ -16,7 +16,7 @@ public class RightBranch : MonoBehaviour
         if(other.gameObject.name.Equals("Player") && count == 0)
         {
             count++;
-            RightBranchesManager.Instance.StartCoroutine("SpawnRightBranches", new Vector2(transform.position.x, transform.position.y + 0f));
+            RightBranchesManager.Instance.StartCoroutine("SpawnRightBranches", new Vector2(transform.position.x, transform.position.y));
             Invoke(nameof(DropRightBranch), .5f);
             Destroy(gameObject, .75f);
         }
