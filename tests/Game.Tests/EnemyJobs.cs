@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Host;
 
-// Jobs 7 to 9 of JOBS.md: enemies move, traps spring, platforms crumble.
+// Enemies move, traps spring, platforms crumble.
 public class EnemyJobs
 {
     public EnemyJobs() => Engine.Reset();

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Host;
 
-// Jobs 1 to 6 of JOBS.md: what the player does.
+// What the player does.
 public class PlayerJobs
 {
     public PlayerJobs() => Engine.Reset();

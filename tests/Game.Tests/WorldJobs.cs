@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 using static Host;
 
-// Jobs 10 to 17 of JOBS.md: platforms, camera, the final boss, event spawns, doors, cage, sounds, signs.
+// The world: platforms, camera, the final boss, event spawns, doors, cage, sounds, signs.
 public class WorldJobs
 {
     public WorldJobs() => Engine.Reset();
